@@ -1,0 +1,34 @@
+using UnityEngine;
+
+/// <summary>
+/// Gives the car a random body colour at start and stops its rotation tweens after DisableTime
+/// seconds.
+/// </summary>
+public class CarColorChange : MonoBehaviour {
+
+	public Material[] CarColorList;
+	public MeshRenderer bodyMesh;
+	public TweenRotation[] tweenRotaionList;
+	public float DisableTime;
+	// Use this for initialization
+	void Start ()
+	{
+		ApplyRandomCarColor ();
+		Invoke ("FinishedPoint", DisableTime);
+	}
+
+    void ApplyRandomCarColor()
+    {
+        // Random.Range with int arguments excludes the upper bound, so every index in CarColorList
+        // can be picked.
+        bodyMesh.material = CarColorList[Random.Range(0,CarColorList.Length)];
+    }
+        
+    public void FinishedPoint()
+    {
+		for (int i = 0; i < tweenRotaionList.Length; i++) {
+			tweenRotaionList [i].enabled = false;
+		}
+    }
+  
+}
