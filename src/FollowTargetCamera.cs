@@ -28,8 +28,7 @@ public class FollowTargetCamera : MonoBehaviour {
 	void FixedUpdate()
 	{
 		
-		// newForward is computed but never applied, and RotationFolowForce is never read, so the
-		// camera never rotates.
+		// The camera turns toward the target's heading on the ground plane.
 		Vector3 newForward = Vector3.forward;
 		Vector3 targetForward = Target.rotation * Vector3.forward;
 		targetForward.y = 0;
@@ -41,6 +40,7 @@ public class FollowTargetCamera : MonoBehaviour {
 		// force 5, the camera closes 10% of the remaining gap each step. A factor of 1 or more
 		// snaps straight onto the target.
 		transform.position = Vector3.Lerp(transform.position, Target.position, PositionFolowForce * Time.deltaTime);
+		transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(newForward), RotationFolowForce * Time.deltaTime);
 
 	}
 	public void SetButtonsPosition()

@@ -98,9 +98,9 @@ public class GameStatePanel : MonoBehaviour {
 	public void showRewardPOP()
 	{
 		
-        // The integer upper bound is exclusive: with 4 sprites luckyNo is 1 to 3, and the last
-        // sprite is never shown.
-        luckyNo = Random.Range(1, ref_inventorySprites.Length);
+        // The integer upper bound is exclusive, hence + 1: luckyNo is 1 to Length, so every sprite
+        // can be shown.
+        luckyNo = Random.Range(1, ref_inventorySprites.Length + 1);
 		Debug.Log ("HELLO "+luckyNo);
 
 		// luckyNo is 1-based, so sprite index luckyNo-1 matches the reward amount.

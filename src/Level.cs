@@ -36,13 +36,13 @@ public class Level : MonoBehaviour {
 			TimeText.text="Time Left:"+Mathf.Round(time);
 			time -= Time.deltaTime;
 		}
-		// Once time reaches zero this runs every frame, so Invoke queues a new Gameoverdelay each
-		// frame until the object stops updating.
+		// Once time reaches zero, Gameoverdelay is queued once and the level stops updating.
 		if (time<=0 )
 		{
 			Invoke("Gameoverdelay",2f);
 			ui_manager.TimesupImg.SetActive(true);
             ui_manager.vehiclesBtn.SetActive(false);
+			enabled = false;
         }  
 
     }

@@ -106,7 +106,11 @@ public class OptionsUIController : MonoBehaviour
         Resources.UnloadUnusedAssets();
     }
 
+    // Shows the saved control scheme; any value other than "tilt" is button steering.
     void VehicleControlsUpdateUI() {
+		bool isTilt = Constants.GetVehicleControl() == "tilt";
+		tilt_Img.sprite = isTilt ? checkboxOn : checkboxOff;
+		button_Img.sprite = isTilt ? checkboxOff : checkboxOn;
 	}
 
 	/// <summary>

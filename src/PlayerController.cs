@@ -63,12 +63,9 @@ public class PlayerController : MonoBehaviour {
             {
                 soundController.CarCrashSoundPlay();
                 soundController.CrashSound();
-
+                // Switches off the SoundController found at Start, which a second crash still holds.
+                soundController.gameObject.SetActive(false);
             }
-		
-            // GameObject.Find returns only active objects and throws here if "Sounds" is already
-            // inactive, so a second crash in the same run would fail.
-            GameObject.Find("Sounds").gameObject.SetActive(false);
         }
 	}
 	

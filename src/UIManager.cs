@@ -38,8 +38,8 @@ public class UIManager : MonoBehaviour {
 	// Counts the task down; at zero the car is freed and the next task is enabled.
 	void Update () {
 		if (istasktimerStart) {
-			taskTimer -= Time.deltaTime;
 			TaskTimerText.text = "" + Mathf.Round (taskTimer);
+			taskTimer -= Time.deltaTime;
 			if (taskTimer <= 0) {
 				istasktimerStart = false;
 				TaskTimerPanel.SetActive (false);

@@ -48,10 +48,11 @@ namespace UnityEngine
 			StartPending();
 		}
 
-		/// <summary>Stand-in only: the object of that name, an active one first.</summary>
+		/// <summary>Stand-in only: the object of that name, an active one first, else one switched
+		/// off under an active parent.</summary>
 		public static GameObject Find(string name)
 		{
-			return GameObject.Find(name) ?? objects.FirstOrDefault(g => g.name == name);
+			return GameObject.Find(name) ?? objects.FirstOrDefault(g => g.name == name && (g.transform.parent == null || g.transform.parent.gameObject.activeInHierarchy));
 		}
 
 		/// <summary>A method of the component's class by name, public or private.</summary>

@@ -70,7 +70,7 @@ namespace UnityEngine
 
 		public GameObject(string name)
 		{
-			this.name = name;
+			this.name = transform.name = name;
 			transform.gameObject = this;
 			Engine.objects.Add(this);
 		}
