@@ -69,15 +69,20 @@ namespace UnityEngine
 			if (method != null && method.GetParameters().Length == 0) method.Invoke(component, null);
 		}
 
-		static IEnumerable<Behaviour> Running()
+		static bool Live(Behaviour b) { return b.enabled && b.gameObject.activeInHierarchy; }
+
+		// A snapshot: what a message switches on or off is checked again with Live before its turn.
+		static Behaviour[] Running()
 		{
-			return objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Behaviour>().Where(b => b.enabled).ToArray();
+			return objects.SelectMany(g => g.components).OfType<Behaviour>().Where(Live).ToArray();
 		}
 
+		// Start comes before a component's first Update: at the frame's start, and at its end for
+		// what the frame switched on.
 		static void StartPending()
 		{
 			foreach (Behaviour b in Running())
-				if (!b.started && b.gameObject.activeInHierarchy) {
+				if (!b.started && Live(b)) {
 					b.started = true;
 					Call(b, "Start");
 				}
@@ -86,7 +91,7 @@ namespace UnityEngine
 		static void Broadcast(string message)
 		{
 			foreach (Behaviour b in Running())
-				if (b.started && b.enabled && b.gameObject.activeInHierarchy && b != null) Call(b, message);
+				if (b.started && Live(b)) Call(b, message);
 		}
 
 		static void RunDue(List<(double due, Action run)> queue)
