@@ -67,14 +67,14 @@ public static class Scene
 
 		UIManager ui = Make<UIManager>("UI");
 		Text timeText = Make<Text>("TimeText");
-		ui.TaskTimerText = Make<Text>("TaskTimer", null, false);
+		ui.TaskTimerText = Make<Text>("TaskTimer", null, null, false);
 		ui.TaskTimerPanel = ui.TaskTimerText.gameObject;
 		ui.crashedImg = Make("CrashedImg", null, null, false);
 		ui.TimesupImg = Make("TimesUpImg", null, null, false);
 		ui.vehiclesBtn = Make("VehiclesBtn");
 		ui.GameOverPopUp = Make("GameOver", null, null, false);
 
-		GameStatePanel bonus = Make<GameStatePanel>("LevelComplete", null, false);
+		GameStatePanel bonus = Make<GameStatePanel>("LevelComplete", null, null, false);
 		GameObject levelComplete = ui.LevelCompletePopUp = bonus.gameObject;
 		bonus.isLevelClearState = true;
 		bonus.luckyLevels = new int[] { 2, 4, 6 };
@@ -101,7 +101,7 @@ public static class Scene
 		plain.msg_txt = plain.gameObject.AddComponent<Text>();
 		plain.btn_txt = plain.gameObject.AddComponent<Text>();
 
-		PlayerController player = Make<PlayerController>("Player", null, true, "Player");
+		PlayerController player = Make<PlayerController>("Player", null, "Player");
 		player.gameObject.AddComponent<Rigidbody>();
 		player.gameObject.AddComponent<VehicleControl>();
 		player.Blast = Make("Blast", player.gameObject, null, false);
@@ -123,7 +123,7 @@ public static class Scene
 		levels.CarsList = new GameObject[5];
 		levels.CarsBodyList = new MeshRenderer[5];
 		for (int i = 0; i < 5; i++) {
-			levels.CarsBodyList[i] = Make<MeshRenderer>("Car" + i, player.gameObject, false);
+			levels.CarsBodyList[i] = Make<MeshRenderer>("Car" + i, player.gameObject, null, false);
 			levels.CarsList[i] = levels.CarsBodyList[i].gameObject;
 		}
 		levels.CarColorList_1 = Blanks<Material>("Car0Color0", "Car0Color1", "Car0Color2");
@@ -140,7 +140,7 @@ public static class Scene
 			levels.LevelList[n - 1] = MakeLevel(n, timeText);
 		}
 
-		CarColorChange traffic = Make<CarColorChange>("TrafficCar", null, true, "TrafficVehicle");
+		CarColorChange traffic = Make<CarColorChange>("TrafficCar", null, "TrafficVehicle");
 		traffic.gameObject.AddComponent<hoMove>();
 		traffic.bodyMesh = traffic.gameObject.AddComponent<MeshRenderer>();
 		traffic.CarColorList = Blanks<Material>("TrafficRed", "TrafficBlue", "TrafficWhite");
@@ -156,7 +156,7 @@ public static class Scene
 	/// hurdle and finish, each placed apart so that the arrow's heading tells which it points at.</summary>
 	static GameObject MakeLevel(int n, Text timeText)
 	{
-		Level level = Make<Level>("Level" + n, null, false);
+		Level level = Make<Level>("Level" + n, null, null, false);
 		level.TimeText = timeText;
 		level.TotalNoTask = 5;
 		level.TaskList = new GameObject[5];
@@ -186,7 +186,7 @@ public static class Scene
 		return g;
 	}
 
-	static T Make<T>(string name, GameObject parent = null, bool active = true, string tag = null) where T : Component, new()
+	static T Make<T>(string name, GameObject parent = null, string tag = null, bool active = true) where T : Component, new()
 	{
 		return Make(name, parent, tag, active).AddComponent<T>();
 	}
