@@ -39,6 +39,7 @@ public class ScreenFaderSB : MonoBehaviour
     public void FadeIn()										//Fade in system
     {
         IsFadeIn = true;
+        IsFadeOut = false;
         FaderImage.color = new Color(FaderImage.color.r,
                                    FaderImage.color.g,
                                    FaderImage.color.b,
@@ -55,6 +56,7 @@ public class ScreenFaderSB : MonoBehaviour
     public void FadeOut()									//Fade out system
     {
         IsFadeOut = true;
+        IsFadeIn = false;
         FaderImage.color = new Color(FaderImage.color.r,
                                    FaderImage.color.g,
                                    FaderImage.color.b,

@@ -3,6 +3,7 @@ using UnityEngine;
 public class TrafficController : MonoBehaviour {
 	public hoMove ho_move;
 	SoundController soundController;
+	int inside;
 	void Start () {
 		soundController = FindObjectOfType<SoundController> ();
 		// Expects the trigger to sit on a child of the object carrying hoMove.
@@ -15,6 +16,8 @@ public class TrafficController : MonoBehaviour {
 			print (" Traffic enter Collider with  Player");
 			soundController.TrafficSound();
             ho_move.Pause();
+			inside++;
+			CancelInvoke("Delay");
 		}
 		print (" Traffic enter Collider with ....");
 	}
@@ -23,8 +26,9 @@ public class TrafficController : MonoBehaviour {
 	{
 		if (coll.gameObject.tag.Equals ("Player") || coll.gameObject.tag.Equals ("TrafficVehicle")) {
 			print (" Traffic exit collision with Player");
-			// Resume comes two seconds after leaving, giving the other vehicle time to clear.
-			Invoke("Delay",2f);
+			// Resume comes two seconds after the last vehicle leaves, giving it time to clear.
+			if (--inside == 0)
+				Invoke("Delay",2f);
 		}
 	}
 	void Delay()

@@ -291,6 +291,11 @@ public class Jobs : GameTest
 		Assert.False(mover.enabled);
 		Run("wait 0.2");
 		Assert.True(mover.enabled);
+		// Paused while any vehicle is still inside, and a return within 2 s keeps it paused.
+		Run("TrafficTrigger OnTriggerEnter Player", "TrafficTrigger OnTriggerEnter TrafficCar", "TrafficTrigger OnTriggerExit Player", "wait 2.1");
+		Assert.False(mover.enabled);
+		Run("TrafficTrigger OnTriggerExit TrafficCar", "wait 1", "TrafficTrigger OnTriggerEnter Player", "wait 1.1");
+		Assert.False(mover.enabled);
 	}
 
 	[Fact]
@@ -304,6 +309,9 @@ public class Jobs : GameTest
 		Run("wait 0.1");
 		Assert.Equal(top, image.color.a);
 		Run("Fader FadeOut", "wait 0.78");
+		Assert.True(image.color.a <= 0);
+		// The later call wins when one fade starts while the other runs.
+		Run("Fader FadeIn", "wait 0.2", "Fader FadeOut", "wait 0.78");
 		Assert.True(image.color.a <= 0);
 	}
 

@@ -51,12 +51,17 @@ namespace UnityEngine
 		public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, 0f); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
 		{
+			int round = Round(methodName);
 			Engine.invokes.Add((Engine.now + time, () => {
-				if (this == null) return;
+				if (this == null || round != Round(methodName)) return;
 				if (repeatRate > 0) InvokeRepeating(methodName, repeatRate, repeatRate);
 				Engine.Call(this, methodName);
 			}));
 		}
+		public void CancelInvoke(string methodName) { cancels[methodName] = Round(methodName) + 1; }
+		// An Invoke runs only if no CancelInvoke of its method came after it.
+		readonly Dictionary<string, int> cancels = new Dictionary<string, int>();
+		int Round(string methodName) { cancels.TryGetValue(methodName, out int round); return round; }
 		public static void print(object message) { Debug.Log(message); }
 	}
 
