@@ -37,8 +37,7 @@ public static class Constants  {
 	
 	public static int GetTotalCash()
 	{
-		int h = PlayerPrefs.GetInt ("TotalCash", 0);
-		return h;
+		return PlayerPrefs.GetInt ("TotalCash", 0);
 	}
 	
 	/// <summary>
@@ -65,8 +64,7 @@ public static class Constants  {
 	
 	public static int GetTotalScore()
 	{
-		int h = PlayerPrefs.GetInt ("TotalScore", 0);
-		return h;
+		return PlayerPrefs.GetInt ("TotalScore", 0);
 	}
 	
 	public static void SetTotalScore(int newVal)
@@ -79,9 +77,7 @@ public static class Constants  {
 	public static string GetVehicleControl()
 	{
 		// Defaults to "tilt" when no control scheme has been saved.
-		string h = PlayerPrefs.GetString ("VehicleControl", "tilt");
-		
-		return h;
+		return PlayerPrefs.GetString ("VehicleControl", "tilt");
 	}
 	
 	public static void SetVehicleControl(string newVal)

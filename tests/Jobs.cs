@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test a job of shared/jobs.md, run as the start runs it.</summary>
+/// <summary>One test a job of the game, run as the start runs it.</summary>
 public class Jobs : GameTest
 {
 	[Fact]
